@@ -24,4 +24,14 @@ public class Door : MonoBehaviour
             animator.SetBool("Open", _portaAberta);
         }
     }
+
+    void OnTriggerEnter(Collider other)
+    {
+        _colidindo = true;
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        _colidindo = false;
+    }
 }
