@@ -24,7 +24,7 @@ public class Scene
         Player look = player.AddComponent<Player>();
         look._transform = player.transform;
         look.cameraTransform = eyes.transform;
-        look.sensibilidade = 100;
+        look.sensibilidade = 10;
         objects.Add(player);
 
         leftDoor = Box(-1.5f, 0, new Vector3(0.2f, 2, 1));

@@ -19,8 +19,8 @@ public class Player : MonoBehaviour
     {
         Vector2 mouse = new Vector2(Input.GetAxis("Mouse X"), Input.GetAxis("Mouse Y"));
 
-        // Accumulates yaw (x) and pitch (y) in degrees, scaled by sensibilidade and frame time.
-        rotacaoMouse = new Vector2(rotacaoMouse.x + mouse.x * sensibilidade * Time.deltaTime, rotacaoMouse.y + mouse.y * sensibilidade * Time.deltaTime);
+        // Accumulates yaw (x) and pitch (y) in degrees, scaled by sensibilidade.
+        rotacaoMouse = new Vector2(rotacaoMouse.x + mouse.x * sensibilidade, rotacaoMouse.y + mouse.y * sensibilidade);
 
         _transform.eulerAngles = new Vector3(_transform.eulerAngles.x, rotacaoMouse.x, _transform.eulerAngles.z);
 

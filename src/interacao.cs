@@ -38,8 +38,7 @@ public class interacao : MonoBehaviour
             }
         }
 
-        // The aim check runs after the toggle, so a press uses the previous frame's result. A ray
-        // that hits nothing within 15 units leaves interagivel unchanged.
+        // The aim check runs after the toggle, so a press uses the previous frame's result.
         RaycastHit hit;
 
         if(Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, 15)){
@@ -57,6 +56,10 @@ public class interacao : MonoBehaviour
             {
                 interagivel = false;
             }
+        }
+        else
+        {
+            interagivel = false;
         }
     }
 }

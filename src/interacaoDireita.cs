@@ -38,7 +38,7 @@ public class interacaoDireita : MonoBehaviour
         }
 
         // The interaction flag is updated after the key check, so a press acts on last frame's
-        // aim. Missing everything within 15 units keeps the old flag.
+        // aim.
         RaycastHit hit;
 
         if(Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, 15)){
@@ -56,6 +56,10 @@ public class interacaoDireita : MonoBehaviour
             {
                 interagivel = false;
             }
+        }
+        else
+        {
+            interagivel = false;
         }
     }
 }
