@@ -18,7 +18,7 @@ public class Door : MonoBehaviour
 
     void Update()
     {
-        if(_colidindo && Input.GetKeyDown(KeyCode.E) && _colidindo)
+        if(_colidindo && Input.GetKeyDown(KeyCode.E))
         {
             _portaAberta = true;
             animator.SetBool("Open", _portaAberta);
